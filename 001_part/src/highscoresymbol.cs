@@ -1,0 +1,18 @@
+using UnityEngine;
+
+/// <summary>
+/// Shows the first mode symbol when the high-score screen loads.
+/// </summary>
+public class highscoresymbol : MonoBehaviour {
+
+	void Start () {
+		// ChangeHighscore also steps the mode, so the first screen shown is one mode after the
+		// starting one.
+		GameObject.Find("lastHighscore").GetComponent<nextHighscore>().setSymbolFirst();
+	}
+
+	// Update is called once per frame
+	void Update () {
+	
+	}
+}

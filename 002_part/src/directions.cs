@@ -1,0 +1,7 @@
+using UnityEngine;
+
+/// <summary>
+/// horizontal is first, so it is the default value.
+/// </summary>
+[System.Serializable]
+public enum directions {horizontal, vertical}
