@@ -26,9 +26,9 @@ public class DropDownMenu : MonoBehaviour
         optionPosition.y = yPos;
         this.selectedOption.gameObject.transform.position = optionPosition;
         this.selectedOption.Select(true);
-        if ((AutoScale) this.selectedOption.gameObject.GetComponent(typeof(AutoScale)))
+        if ((AutoScaleGUIText) this.selectedOption.gameObject.GetComponent(typeof(AutoScaleGUIText)))
         {
-            ((AutoScale) this.selectedOption.gameObject.GetComponent(typeof(AutoScale))).Scale();
+            ((AutoScaleGUIText) this.selectedOption.gameObject.GetComponent(typeof(AutoScaleGUIText))).Scale();
         }
     }
     public virtual void OnMouseUp()

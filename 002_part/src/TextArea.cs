@@ -34,12 +34,12 @@ public class TextArea : MonoBehaviour{
 
 	public void Awake() {
 		// Auto-Scaling checks
-		if(textArea.GetComponent(typeof(AutoScale)) != null) {
+		if(textArea.GetComponent(typeof(AutoScaleGUIText)) != null) {
 			// Awake copies the AutoScale settings so buffers set for the default resolution can be
 			// rescaled later.
-			defaultScreenWidth = ((AutoScale)textArea.GetComponent(typeof(AutoScale))).defaultScreenWidth;
-			defaultScreenHeight = ((AutoScale)textArea.GetComponent(typeof(AutoScale))).defaultScreenHeight;
-			keepAspectRatio = ((AutoScale)textArea.GetComponent(typeof(AutoScale))).keepAspectRatio;
+			defaultScreenWidth = ((AutoScaleGUIText)textArea.GetComponent(typeof(AutoScaleGUIText))).defaultScreenWidth;
+			defaultScreenHeight = ((AutoScaleGUIText)textArea.GetComponent(typeof(AutoScaleGUIText))).defaultScreenHeight;
+			keepAspectRatio = ((AutoScaleGUIText)textArea.GetComponent(typeof(AutoScaleGUIText))).keepAspectRatio;
 			// Starting at the default resolution, not the real one, makes the first Update see a
 			// size change and rescale the buffers from the default to the actual screen.
 			currentScreenHeight = defaultScreenHeight;
