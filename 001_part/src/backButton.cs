@@ -239,8 +239,11 @@ public class backButton : MonoBehaviour {
                 {
                     GO.GetComponent<themeSetButton>().enabled = true;
                 }
-                // Refreshes the difficulty marks from PlayerPrefs each time the classic screen
-                // opens.
+            }
+            // Refreshes the difficulty marks from PlayerPrefs each time the classic screen
+            // opens, after the whole page is on, so only the saved mark stays shown.
+            foreach (GameObject GO in GameObjects)
+            {
                 if(GO.GetComponent<difficultyButton>())
                 {
                     GO.GetComponent<difficultyButton>().SetDifficultyTick();

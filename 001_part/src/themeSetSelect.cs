@@ -91,9 +91,9 @@ public class themeSetSelect : MonoBehaviour {
 					if (GO.GetComponent<themeSetButton>()) {
 						GO.GetComponent<themeSetButton>().enabled = true;
 					}
-					
-					// Runs after the difficulty button is re-enabled so its tick mark matches the
-					// current setting.
+			}
+			// Runs after the whole page is re-enabled so only the saved tick mark stays shown.
+			foreach (GameObject GO in classicMenu){
 					if (GO.GetComponent<difficultyButton>()) {
 						GO.GetComponent<difficultyButton>().SetDifficultyTick();
 					}		
@@ -167,7 +167,8 @@ public class themeSetSelect : MonoBehaviour {
 					if (GO.GetComponent<themeSetButton>()) {
 						GO.GetComponent<themeSetButton>().enabled = true;
 					}
-					
+			}
+			foreach (GameObject GO in classicMenu){
 					if (GO.GetComponent<difficultyButton>()) {
 						GO.GetComponent<difficultyButton>().SetDifficultyTick();
 					}		

@@ -46,7 +46,7 @@ namespace UnityEngine {
 		}
 
 		public bool activeSelf => active;
-		internal bool activeInHierarchy => active && (transform.parent == null || transform.parent.gameObject.activeInHierarchy);
+		public bool activeInHierarchy => active && (transform.parent == null || transform.parent.gameObject.activeInHierarchy);
 		public GUIText guiText => GetComponent<GUIText>();
 		public GUITexture guiTexture => GetComponent<GUITexture>();
 
