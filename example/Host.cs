@@ -19,6 +19,7 @@ public static class Host {
 	public static void Start() {
 		Engine.Reset();
 		CardGameScenes.Register();
+		KitScenes.Register();
 		Application.LoadLevel("MainMenu");
 		Frame();
 		Frame();

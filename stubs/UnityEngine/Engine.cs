@@ -1,6 +1,7 @@
 // Stand-in for Unity's player loop, not the engine: the host (example/) registers scenes, feeds input
-// and steps frames here. One frame: mouse events, Start, Update, coroutines, LateUpdate, OnGUI,
-// end-of-frame coroutines, then destroys and a pending LoadLevel.
+// and steps frames here. One frame: Start, mouse events, Update, coroutines, LateUpdate, OnGUI,
+// end-of-frame coroutines, then destroys and a pending LoadLevel. Start comes first, as in Unity, so
+// that a script loaded or turned on last frame has started before a mouse event reaches it.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -62,12 +63,12 @@ namespace UnityEngine {
 			mouseDown = mouseHeld && !wasHeld;
 			mouseUp = !mouseHeld && wasHeld;
 			wasHeld = mouseHeld;
-			MouseEvents();
 			foreach (Behaviour b in Behaviours())
 				if (!b.started && Live(b)) {
 					b.started = true;
 					if (Call(b, "Start") is IEnumerator routine) StartCoroutine((MonoBehaviour)b, routine);
 				}
+			MouseEvents();
 			Phase("Update");
 			RunRoutines(false);
 			Phase("LateUpdate");
