@@ -13,7 +13,7 @@ using Xunit;
 /// </summary>
 static class Play {
 	public static void Start(params string[] prefs) {
-		string file = Path.Combine(Path.GetTempPath(), "prefs-" + Guid.NewGuid() + ".txt");
+		string file = Path.Combine(Path.GetTempPath(), "example-tests-prefs.txt");
 		File.WriteAllLines(file, prefs);
 		Environment.SetEnvironmentVariable("PLAYERPREFS_FILE", file);
 		// The scripts' statics, as a new process has them.
