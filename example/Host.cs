@@ -132,18 +132,18 @@ public static class Host {
 /// Builders for scene objects; positions are viewport units, and a child's are its parent's plus its own.
 /// </summary>
 public static class Scene {
-	public static GameObject Object(string name, float x, float y, GameObject parent = null, string tag = "Untagged") {
+	public static GameObject Object(string name, float x, float y, GameObject parent = null, string tag = "Untagged", float z = 0) {
 		GameObject o = new GameObject(name) { tag = tag };
 		Vector3 origin = parent ? parent.transform.position : new Vector3(0, 0, 0);
-		o.transform.position = new Vector3(origin.x + x, origin.y + y, 0);
+		o.transform.position = new Vector3(origin.x + x, origin.y + y, z);
 		o.transform.localScale = new Vector3(0, 0, 1);
 		if (parent) o.transform.parent = parent.transform;
 		return o;
 	}
 
 	// An object with a GUITexture of that size in pixels, centred on its position.
-	public static GameObject Element(string name, float x, float y, string texture, float width, float height, GameObject parent = null, string tag = "Untagged", bool shown = true) {
-		GameObject o = Object(name, x, y, parent, tag);
+	public static GameObject Element(string name, float x, float y, string texture, float width, float height, GameObject parent = null, string tag = "Untagged", bool shown = true, float z = 0) {
+		GameObject o = Object(name, x, y, parent, tag, z);
 		GUITexture t = o.AddComponent<GUITexture>();
 		t.texture = new Texture(texture);
 		t.pixelInset = new Rect(-width / 2, -height / 2, width, height);
@@ -151,8 +151,8 @@ public static class Scene {
 		return o;
 	}
 
-	public static GameObject Label(string name, float x, float y, string text, int fontSize, GameObject parent = null, string tag = "Untagged") {
-		GameObject o = Object(name, x, y, parent, tag);
+	public static GameObject Label(string name, float x, float y, string text, int fontSize, GameObject parent = null, string tag = "Untagged", float z = 0) {
+		GameObject o = Object(name, x, y, parent, tag, z);
 		GUIText t = o.AddComponent<GUIText>();
 		t.text = text;
 		t.fontSize = fontSize;

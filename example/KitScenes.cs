@@ -86,8 +86,7 @@ public static class KitScenes {
 		DropDownMenu menu = Element("DropDownMenu", 0.85f, 0.9f, "dropDownMenu", 150, 30).AddComponent<DropDownMenu>();
 		menu.options = new DropDownOption[3];
 		for (int i = 0; i < 3; i++) {
-			DropDownOption option = menu.options[i] = Element("Option" + (i + 1), 0.85f, 0.9f, "option" + (i + 1), 150, 30).AddComponent<DropDownOption>();
-			option.transform.position = new Vector3(0.85f, 0.9f, 1);
+			DropDownOption option = menu.options[i] = Element("Option" + (i + 1), 0.85f, 0.9f, "option" + (i + 1), 150, 30, z: 1).AddComponent<DropDownOption>();
 			option.dropDownMenu = menu;
 			option.defaultTexture = option.guiTexture.texture;
 			option.hoverTexture = new Texture("option" + (i + 1) + "Hover");
@@ -96,16 +95,14 @@ public static class KitScenes {
 		menu.selectedOption = menu.options[0];
 
 		GameObject bar = Element("SliderBar", 0.85f, 0.7f, "sliderBar", 150, 10);
-		Slider slider = Element("SliderButton", 0.725f, 0.7f, "sliderButton", 20, 20).AddComponent<Slider>();
-		slider.transform.position = new Vector3(0.725f, 0.7f, 1);
+		Slider slider = Element("SliderButton", 0.725f, 0.7f, "sliderButton", 20, 20, z: 1).AddComponent<Slider>();
 		slider.sliderBar = bar.guiTexture;
 		slider.sliderButton = slider.guiTexture;
 		slider.sliderValue = Label("SliderValue", 0.85f, 0.74f, "0", 16).guiText;
 
 		TextBox textBox = Element("TextBox", 0.85f, 0.6f, "textBox", 150, 30).AddComponent<TextBox>();
 		textBox.textBox = textBox.guiTexture;
-		textBox.text = Label("TextBoxText", 0.85f, 0.6f, "", 16).guiText;
-		textBox.text.transform.position = new Vector3(0.85f, 0.6f, -1);
+		textBox.text = Label("TextBoxText", 0.85f, 0.6f, "", 16, z: -1).guiText;
 		textBox.defaultTexture = textBox.textBox.texture;
 		textBox.selectedTexture = new Texture("textBoxSelected");
 		textBox.endBuffer = 5;
@@ -116,8 +113,7 @@ public static class KitScenes {
 		AutoScale(areaBox, 0.5f, 0.125f, 16);
 		TextArea area = areaBox.AddComponent<TextArea>();
 		area.textArea = areaBox.guiTexture;
-		area.text = Label("TextAreaText", 0.5f, 0.3f, "", 16).guiText;
-		area.text.transform.position = new Vector3(0.5f, 0.3f, -1);
+		area.text = Label("TextAreaText", 0.5f, 0.3f, "", 16, z: -1).guiText;
 		area.defaultTexture = area.textArea.texture;
 		area.selectedTexture = new Texture("textAreaSelected");
 		area.xBuffer = 10;

@@ -112,7 +112,7 @@ namespace UnityEngine {
 			foreach (GameObject o in objects.Where(o => o.activeInHierarchy))
 				foreach (GUIElement e in o.components.OfType<GUIElement>())
 					if (e.enabled && e.HitTest(mousePosition) && (top == null || e.transform.position.z >= top.transform.position.z)) top = e;
-			if (hover != null && !(hover.alive && hover.enabled && hover.gameObject.activeInHierarchy)) hover = null;
+			if (hover != null && !Live(hover)) hover = null;
 			if (top != hover) {
 				if (hover != null) Send(hover, "OnMouseExit");
 				if (top != null) Send(top, "OnMouseEnter");
