@@ -77,7 +77,7 @@ public static class CardGameScenes {
 		scores.stars1 = new Texture("stars1");
 		scores.stars2 = new Texture("stars2");
 		scores.stars3 = new Texture("stars3");
-		for (int i = 1; i <= 5; i++) Element("highscore_stars" + i, 0.75f, 0.7f - (i - 0.5f) * 0.0375f, "stars", 90, 28, highScore);
+		for (int i = 1; i <= 5; i++) Element("highscore_stars" + i, 0.75f, 0.7f - (i - 0.5f) * 0.0375f, "stars", 90, 28, highScore, "Untagged", false);
 		Texture[] symbols = Textures("symbol2x3", "symbol3x4", "symbol4x5", "symbol5x6", "symbol6x7");
 		nextHighscore last = Element("lastHighscore", 0.2f, 0.85f, "arrowLeft", 60, 60, highScore).AddComponent<nextHighscore>();
 		last.symbols = symbols;

@@ -120,19 +120,22 @@ public class CardGameTests {
 
 	[Fact]
 	public void HighScoresStepThroughModes() {
-		Start("Scores2=300,224,149", "Scores4=1000,750,500,499,1");
+		Start("Scores2=300,224,149", "Scores4=1000,750,500,499,1", "Scores6=2100,1600");
 		Do("click HighScoreButton", "wait 1.5");
-		string symbol = Texture("Highscore_ModeSymbol");
-		Assert.Equal("symbol6x7", symbol);
-		Assert.Equal("1... 0\n2... 0\n3... 0\n4... 0\n5... 0", Get("HighScores").guiText.text);
-		Assert.All(Enumerable.Range(1, 5), i => Assert.False(Shown("highscore_stars" + i)));
+		Assert.Equal("symbol6x7", Texture("Highscore_ModeSymbol"));
+		Assert.Equal("1... 2100\n2... 1600\n", Get("HighScores").guiText.text);
+		Assert.Equal(new[] { "stars3", "stars2" }, new[] { 1, 2 }.Select(i => Texture("highscore_stars" + i)));
+		Assert.All(new[] { 3, 4, 5 }, i => Assert.False(Shown("highscore_stars" + i)));
 		Do("click nextHighscore", "wait 0.3");
 		Assert.Equal("1... 300\n2... 224\n3... 149\n", Get("HighScores").guiText.text);
 		Assert.Equal("symbol2x3", Texture("Highscore_ModeSymbol"));
 		Assert.Equal("stars3", Texture("highscore_stars1"));
 		Assert.Equal("stars1", Texture("highscore_stars2"));
 		Assert.False(Shown("highscore_stars3"));
-		Do("click nextHighscore", "wait 0.3", "click nextHighscore", "wait 0.3");
+		Do("click nextHighscore", "wait 0.3");
+		Assert.Equal("1... 0\n2... 0\n3... 0\n4... 0\n5... 0", Get("HighScores").guiText.text);
+		Assert.All(Enumerable.Range(1, 5), i => Assert.False(Shown("highscore_stars" + i)));
+		Do("click nextHighscore", "wait 0.3");
 		Assert.Equal("symbol4x5", Texture("Highscore_ModeSymbol"));
 		Assert.Equal(new[] { "stars3", "stars2", "stars1" }, new[] { 1, 2, 3 }.Select(i => Texture("highscore_stars" + i)));
 		Assert.False(Shown("highscore_stars4"));
