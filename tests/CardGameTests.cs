@@ -45,6 +45,12 @@ public class CardGameTests {
 		Do("click HighScoreButton", "wait 1.5", "key Escape", "wait 1.5");
 		Assert.Equal(0, X("MainMenu"));
 		Assert.Equal(0, X("PumpkinObject"));
+		// back() by message slides the same way and marks the high-score page, so Escape goes back.
+		Do("send HighScoreButton back MainMenu", "wait 1.5");
+		Assert.Equal(-1, X("PumpkinObject"));
+		Do("key Escape", "wait 1.5", "click HighScoreButton", "wait 1.5", "send backButtonHighScore back HighScore", "wait 1.5");
+		Assert.Equal(0, X("PumpkinObject"));
+		Assert.Equal(0, X("MainMenu"));
 		Assert.False(Engine.quitting);
 	}
 
@@ -122,16 +128,10 @@ public class CardGameTests {
 	public void HighScoresStepThroughModes() {
 		Start("Scores2=300,224,149", "Scores4=1000,750,500,499,1", "Scores6=2100,1600");
 		Do("click HighScoreButton", "wait 1.5");
-		Assert.Equal("symbol6x7", Texture("Highscore_ModeSymbol"));
-		Assert.Equal("1... 2100\n2... 1600\n", Get("HighScores").guiText.text);
-		Assert.Equal(new[] { "stars3", "stars2" }, new[] { 1, 2 }.Select(i => Texture("highscore_stars" + i)));
-		Assert.All(new[] { 3, 4, 5 }, i => Assert.False(Shown("highscore_stars" + i)));
-		Do("click nextHighscore", "wait 0.3");
 		Assert.Equal("1... 300\n2... 224\n3... 149\n", Get("HighScores").guiText.text);
 		Assert.Equal("symbol2x3", Texture("Highscore_ModeSymbol"));
-		Assert.Equal("stars3", Texture("highscore_stars1"));
-		Assert.Equal("stars1", Texture("highscore_stars2"));
-		Assert.False(Shown("highscore_stars3"));
+		Assert.Equal(new[] { "stars3", "stars1" }, new[] { 1, 2 }.Select(i => Texture("highscore_stars" + i)));
+		Assert.All(new[] { 3, 4, 5 }, i => Assert.False(Shown("highscore_stars" + i)));
 		Do("click nextHighscore", "wait 0.3");
 		Assert.Equal("1... 0\n2... 0\n3... 0\n4... 0\n5... 0", Get("HighScores").guiText.text);
 		Assert.All(Enumerable.Range(1, 5), i => Assert.False(Shown("highscore_stars" + i)));
@@ -141,6 +141,7 @@ public class CardGameTests {
 		Assert.False(Shown("highscore_stars4"));
 		Do("click lastHighscore", "wait 0.3", "click lastHighscore", "wait 0.3", "click lastHighscore", "wait 0.3");
 		Assert.Equal("symbol6x7", Texture("Highscore_ModeSymbol"));
+		Assert.Equal("1... 2100\n2... 1600\n", Get("HighScores").guiText.text);
 	}
 
 	[Fact]

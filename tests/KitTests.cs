@@ -164,6 +164,9 @@ public class KitTests {
 		Do("drag 599 560");
 		Assert.Equal((585 - 10) / 600f, X("SliderButton"), 4);
 		Assert.Equal("100", Text("SliderValue"));
+		Get("SliderButton").GetComponent<Slider>().minValue = 20;
+		Do("drag 0 560");
+		Assert.Equal("20", Text("SliderValue"));
 	}
 
 	[Fact]
@@ -179,7 +182,7 @@ public class KitTests {
 		Do("click Draggable");
 		Assert.Equal("textBox", Texture("TextBox"));
 		Do("type ignored", "send TextBox EnterText xyz");
-		Assert.Equal("re general kenobxyz", Text("TextBoxText"));
+		Assert.Equal("xyz", Text("TextBoxText"));
 	}
 
 	[Fact]
@@ -243,6 +246,9 @@ public class KitTests {
 		Do("screen 1600 800");
 		Assert.Equal(1, Get("Label").transform.localScale.x);
 		Assert.Equal((20, 385f, -10f), (label.fontSize, label.pixelOffset.x, label.pixelOffset.y));
+		// The portrait design's box on a landscape screen: 450 x 600 of 800 x 600.
+		Do("screen 800 600");
+		Assert.Equal((15, 128.75f, -7.5f), (label.fontSize, label.pixelOffset.x, label.pixelOffset.y));
 	}
 
 	[Fact]

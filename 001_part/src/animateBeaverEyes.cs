@@ -57,10 +57,13 @@ public class animateBeaverEyes : MonoBehaviour {
 		}
 		
 	/// <summary>
-	/// Every call starts another Animate loop; with anim true, the loops overlap and blink faster.
+	/// Starts or stops blinking; with anim true the running loop is replaced, so only one blinks.
 	/// </summary>
 	public void Anim (bool anim) {
 		isAnim = anim;
+		if(anim){
+			StopAllCoroutines();
+		}
 		StartCoroutine(Animate());
 	}
 	

@@ -98,14 +98,14 @@ public class backButton : MonoBehaviour {
             StartCoroutine(AnimateButton());
             iTween.MoveTo(currentMenu, iTween.Hash("x", -1, "easeType", "easeInOutExpo", "delay", .1));
             iTween.MoveTo(previousMenu, iTween.Hash("x", 0, "easeType", "easeInOutExpo", "delay", .1));
-            // With menu "HighScore" both tweens below start on the same object, one to x = 0 and
-            // one to x = -1.
+            // menu names the screen being left, as currentMenu does in Update.
             if (menu == "HighScore" && !isAnim)
             {
                 iTween.MoveTo(GameObject.Find("PumpkinObject"), iTween.Hash("x", 0, "easeType", "easeInOutExpo", "delay", .1));
             }
-            if (menu == "HighScore" && !isAnim)
+            if (menu == "MainMenu" && previousMenu.name == "HighScore" && !isAnim)
             {
+                currentPage = 3;
                 iTween.MoveTo(GameObject.Find("PumpkinObject"), iTween.Hash("x", -1, "easeType", "easeInOutExpo", "delay", .1));
             }
             if (menu == "MainMenu" && !isAnim)

@@ -9,6 +9,7 @@ public class boardSizeButton : MonoBehaviour {
 	#region Fields
 	private GameObject tick;
 	private bool isAnim, isPressed;
+	private float tempX;
     public int amountCardsX = 3, amountCardsZ = 3;
 	/// <summary>
 	/// Screen x of the tick for each size, keyed by amountCardsX; they match boardSizeTickPosition.
@@ -75,11 +76,13 @@ public class boardSizeButton : MonoBehaviour {
 
 	/// <summary>
 	/// Pressing nudges the tick by -0.01 x and +0.01 y and shrinks both; releasing restores the x
-	/// read at that moment and initY.
+	/// read at the press and initY.
 	/// </summary>
 	private IEnumerator AnimateButton(bool down){
 		isPressed = true;
-		float tempX = tick.transform.position.x;
+		if(down){
+			tempX = tick.transform.position.x;
+		}
 		if(!isAnim && down){
 			isAnim = true;
 			

@@ -6,8 +6,6 @@ using UnityEngine;
 public class highscoresymbol : MonoBehaviour {
 
 	void Start () {
-		// ChangeHighscore also steps the mode, so the first screen shown is one mode after the
-		// starting one.
 		GameObject.Find("lastHighscore").GetComponent<nextHighscore>().setSymbolFirst();
 	}
 

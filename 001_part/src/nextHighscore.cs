@@ -61,6 +61,8 @@ public class nextHighscore : MonoBehaviour {
 	}
 
 	public void setSymbolFirst(){
-		StartCoroutine(ChangeHighscore());
+		// Shows the current mode without stepping it; after a reload that is the mode last browsed.
+		GameObject.Find("HighScores").GetComponent<showHighScore>().ShowHighScore(gameMode);
+		setSymbol();
 	}
 }

@@ -109,8 +109,8 @@ public class AutoScaleGUIText : MonoBehaviour
             }
             else
             {
-                num2 = (int) (UnityBuiltins.parseFloat(UnityEngine.Screen.height) / num);
-                num3 = (int) (UnityBuiltins.parseFloat(UnityEngine.Screen.width) * num);
+                num2 = (int) (UnityBuiltins.parseFloat(UnityEngine.Screen.height) * num);
+                num3 = (int) (UnityBuiltins.parseFloat(UnityEngine.Screen.width) / num);
             }
             // Box too wide for the screen: use the full width and derive the height, e.g.
             // 1280x1024 with ratio 1.778 gives a 1280x720 box.
@@ -236,7 +236,7 @@ public class AutoScaleGUIText : MonoBehaviour
             // passes the target.
             if (num8 > 1)
             {
-                while (this.thisGUIText.GetScreenRect().width > rectReference.width)
+                while (this.thisGUIText.GetScreenRect().width < rectReference.width)
                 {
                     if (num8 != 0)
                     {
@@ -248,21 +248,19 @@ public class AutoScaleGUIText : MonoBehaviour
             }
             if (num8 < 1)
             {
-                while (this.thisGUIText.GetScreenRect().width < rectReference.width)
+                while (this.thisGUIText.GetScreenRect().width > rectReference.width)
                 {
                     if (num8 != 0)
                     {
                         Vector3 scale = this.gameObject.transform.localScale;
-                        // Shrinking screen: multiplying by 2 - ratio grows the scale, e.g. ratio
-                        // 0.8 gives 1.2 per pass.
-                        scale.x = scale.x * (2 - num8);
+                        scale.x = scale.x * num8;
                         this.gameObject.transform.localScale = scale;
                     }
                 }
             }
             if (num9 > 1)
             {
-                while (this.thisGUIText.GetScreenRect().height > rectReference.height)
+                while (this.thisGUIText.GetScreenRect().height < rectReference.height)
                 {
                     if (num9 != 0)
                     {
@@ -274,12 +272,12 @@ public class AutoScaleGUIText : MonoBehaviour
             }
             if (num9 < 1)
             {
-                while (this.thisGUIText.GetScreenRect().height < rectReference.height)
+                while (this.thisGUIText.GetScreenRect().height > rectReference.height)
                 {
                     if (num9 != 0)
                     {
                         Vector3 scale = this.gameObject.transform.localScale;
-                        scale.y = scale.y * (2 - num9);
+                        scale.y = scale.y * num9;
                         this.gameObject.transform.localScale = scale;
                     }
                 }

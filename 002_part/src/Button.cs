@@ -44,9 +44,9 @@ public class Button : MonoBehaviour
         {
             this.thisGUITexture.texture = this.defaultTexture;
         }
-        // Calls the receiver's method named "Message", passing this button's message string; with
-        // no receiver only the texture changes.
-        if (this.receiver)
+        // A release over the button calls the receiver's method named "Message", passing this
+        // button's message string; with no receiver, or off the button, only the texture changes.
+        if (this.receiver && this.mouseOver)
         {
             this.receiver.SendMessage("Message", this.message);
         }

@@ -64,8 +64,12 @@ public class CheckBox : MonoBehaviour
     }
     public virtual void OnMouseUp()
     {
-        // The state flips on release, and the pointer is taken to be still over the box, so a
-        // hover texture follows.
+        // A release off the box keeps the state, and OnMouseExit has already shown it; over the
+        // box the state flips and a hover texture follows.
+        if (!this.thisGUITexture.HitTest(Input.mousePosition))
+        {
+            return;
+        }
         this.selected = !this.selected;
         if (this.selected)
         {

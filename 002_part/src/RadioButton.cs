@@ -40,6 +40,9 @@ public class RadioButton : MonoBehaviour {
 	}
 
 	public virtual void OnMouseUp () {
+		// A release off the button selects nothing.
+		if(!thisGUITexture.HitTest(Input.mousePosition))
+			return;
 		// Clears the others before marking this one, leaving one button in the group selected.
 		ResetButtons();
 		selected = true;

@@ -85,11 +85,11 @@ public class Slider : MonoBehaviour {
 			val = sliderButton.GetScreenRect().center.x - screenRect.xMin;
 			// With the button centre 200 px along a 400 px bar, minValue 0 and maxValue 100, the
 			// value is 50.
-			currentValue = ((val / range) * (maxValue - minValue));
+			currentValue = ((val / range) * (maxValue - minValue)) + minValue;
 		}else if(direction == directions.vertical){
 			range = screenRect.yMax - screenRect.yMin;
 			val = sliderButton.GetScreenRect().center.y - screenRect.yMin;
-			currentValue = ((val / range) * (maxValue - minValue));
+			currentValue = ((val / range) * (maxValue - minValue)) + minValue;
 		}
 		
 		if(sliderValue != null){

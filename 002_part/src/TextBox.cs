@@ -142,9 +142,9 @@ public class TextBox : MonoBehaviour {
 	// 	so the data can be entered into the script from elsewhere.
 	// The string passed to text is what is deposited in the text area
 	public void EnterText (string Text) {
-		// Only the displayed text is cleared. fullText and visibleText keep what they held, so new
-		// characters are added to them.
+		// The passed string replaces what the box held.
 		text.text = string.Empty;
+		visibleText = fullText = string.Empty;
 		foreach (char letter in Text) {
 			if(letter == "\b"[0]) {
 				if(text.text.Length != 0) {

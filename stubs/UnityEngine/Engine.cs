@@ -149,8 +149,10 @@ namespace UnityEngine {
 		// The object went inactive: OnDisable, and its coroutines stop.
 		internal static void Deactivated(Behaviour b) {
 			if (b.awoken && b.enabled) Call(b, "OnDisable");
-			routines.RemoveAll(r => r.owner == b);
+			StopCoroutines(b);
 		}
+
+		internal static void StopCoroutines(Behaviour owner) => routines.RemoveAll(r => r.owner == owner);
 
 		// A lifecycle method is found by name, whatever its access.
 		internal static MethodInfo Method(Type type, string name, int parameters) {

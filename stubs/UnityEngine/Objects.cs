@@ -150,6 +150,7 @@ namespace UnityEngine {
 
 	public class MonoBehaviour : Behaviour {
 		public void StartCoroutine(IEnumerator routine) => Engine.StartCoroutine(this, routine);
+		public void StopAllCoroutines() => Engine.StopCoroutines(this);
 		public static void print(object message) => Debug.Log(message);
 	}
 
