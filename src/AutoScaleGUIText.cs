@@ -93,85 +93,84 @@ public class AutoScaleGUIText : MonoBehaviour
     /// </summary>
     public virtual void Scale()
     {
-        float num;
         if (this.keepAspectRatio)
         {
             // Design aspect ratio, e.g. 1920/1080 = 1.778.
-            num = UnityBuiltins.parseFloat(this.defaultScreenWidth) / UnityBuiltins.parseFloat(this.defaultScreenHeight);
-            int num2;
-            int num3;
+            float aspectRatio = UnityBuiltins.parseFloat(this.defaultScreenWidth) / UnityBuiltins.parseFloat(this.defaultScreenHeight);
+            int boxWidth;
+            int boxHeight;
             if (this.defaultScreenWidth > this.defaultScreenHeight)
             {
                 // Candidate box: width from the screen height and height from the screen width;
                 // the checks below keep the pair that fits on screen.
-                num2 = (int) (UnityBuiltins.parseFloat(UnityEngine.Screen.height) * num);
-                num3 = (int) (UnityBuiltins.parseFloat(UnityEngine.Screen.width) / num);
+                boxWidth = (int) (UnityBuiltins.parseFloat(UnityEngine.Screen.height) * aspectRatio);
+                boxHeight = (int) (UnityBuiltins.parseFloat(UnityEngine.Screen.width) / aspectRatio);
             }
             else
             {
-                num2 = (int) (UnityBuiltins.parseFloat(UnityEngine.Screen.height) * num);
-                num3 = (int) (UnityBuiltins.parseFloat(UnityEngine.Screen.width) / num);
+                boxWidth = (int) (UnityBuiltins.parseFloat(UnityEngine.Screen.height) * aspectRatio);
+                boxHeight = (int) (UnityBuiltins.parseFloat(UnityEngine.Screen.width) / aspectRatio);
             }
             // Box too wide for the screen: use the full width and derive the height, e.g.
             // 1280x1024 with ratio 1.778 gives a 1280x720 box.
-            if (UnityEngine.Screen.width < num2)
+            if (UnityEngine.Screen.width < boxWidth)
             {
-                num2 = UnityEngine.Screen.width;
-                num3 = (int) (UnityBuiltins.parseFloat(UnityEngine.Screen.width) / num);
+                boxWidth = UnityEngine.Screen.width;
+                boxHeight = (int) (UnityBuiltins.parseFloat(UnityEngine.Screen.width) / aspectRatio);
             }
             else
             {
-                if (UnityEngine.Screen.height < num3)
+                if (UnityEngine.Screen.height < boxHeight)
                 {
-                    num3 = UnityEngine.Screen.height;
-                    num2 = (int) (UnityBuiltins.parseFloat(UnityEngine.Screen.height) * num);
+                    boxHeight = UnityEngine.Screen.height;
+                    boxWidth = (int) (UnityBuiltins.parseFloat(UnityEngine.Screen.height) * aspectRatio);
                 }
             }
             Rect rect = default(Rect);
-            rect.width = UnityBuiltins.parseFloat(num2) * this.percentageOfWidth;
-            rect.height = UnityBuiltins.parseFloat(num3) * this.percentageOfHeight;
+            rect.width = UnityBuiltins.parseFloat(boxWidth) * this.percentageOfWidth;
+            rect.height = UnityBuiltins.parseFloat(boxHeight) * this.percentageOfHeight;
             // Factor from the current rect to the target; it multiplies both the scale and the
             // font size, so a zero factor leaves the axis alone.
-            float num4 = rect.width / this.thisGUIText.GetScreenRect().width;
-            float num5 = rect.height / this.thisGUIText.GetScreenRect().height;
+            float widthFactor = rect.width / this.thisGUIText.GetScreenRect().width;
+            float heightFactor = rect.height / this.thisGUIText.GetScreenRect().height;
             if (!this.isTextBox)
             {
-                if (num4 != 0)
+                if (widthFactor != 0)
                 {
                     Vector3 scale = this.gameObject.transform.localScale;
-                    scale.x = scale.x * num4;
+                    scale.x = scale.x * widthFactor;
                     this.gameObject.transform.localScale = scale;
                 }
-                if (num5 != 0)
+                if (heightFactor != 0)
                 {
                     Vector3 scale = this.gameObject.transform.localScale;
-                    scale.y = scale.y * num5;
+                    scale.y = scale.y * heightFactor;
                     this.gameObject.transform.localScale = scale;
                 }
                 // Font size follows the average of both factors, truncated to an int, e.g. 20 *
                 // (1.5 + 1.5) / 2 = 30.
-                this.thisGUIText.fontSize = (int) (this.thisGUIText.fontSize * ((num4 + num5) / 2));
-                float num6 = 0.5f;
-                float num7 = 0.5f;
+                this.thisGUIText.fontSize = (int) (this.thisGUIText.fontSize * ((widthFactor + heightFactor) / 2));
+                float xShift = 0.5f;
+                float yShift = 0.5f;
                 if (this.transform.position.x > 0.5f)
                 {
                     // Moves the text toward the screen edge by its share of the unused width
                     // outside the fitted box, so a right-hand label stays next to the box's right
                     // edge.
-                    num6 = (this.transform.position.x - 0.5f) * (UnityEngine.Screen.width - num2);
+                    xShift = (this.transform.position.x - 0.5f) * (UnityEngine.Screen.width - boxWidth);
                     Vector2 offset = this.thisGUIText.pixelOffset;
                     // Minus half the rect width centers the text on its position before the edge
                     // shift is applied.
-                    offset.x = -(this.thisGUIText.GetScreenRect().width / 2) - num6;
+                    offset.x = -(this.thisGUIText.GetScreenRect().width / 2) - xShift;
                     this.thisGUIText.pixelOffset = offset;
                 }
                 else
                 {
                     if (this.transform.position.x < 0.5f)
                     {
-                        num6 = (0.5f - this.transform.position.x) * (UnityEngine.Screen.width - num2);
+                        xShift = (0.5f - this.transform.position.x) * (UnityEngine.Screen.width - boxWidth);
                         Vector2 offset = this.thisGUIText.pixelOffset;
-                        offset.x = -(this.thisGUIText.GetScreenRect().width / 2) + num6;
+                        offset.x = -(this.thisGUIText.GetScreenRect().width / 2) + xShift;
                         this.thisGUIText.pixelOffset = offset;
                     }
                     else
@@ -183,18 +182,18 @@ public class AutoScaleGUIText : MonoBehaviour
                 }
                 if (this.transform.position.y > 0.5f)
                 {
-                    num7 = (this.transform.position.y - 0.5f) * (UnityEngine.Screen.height - num3);
+                    yShift = (this.transform.position.y - 0.5f) * (UnityEngine.Screen.height - boxHeight);
                     Vector2 offset = this.thisGUIText.pixelOffset;
-                    offset.y = -(this.thisGUIText.GetScreenRect().height / 2) - num7;
+                    offset.y = -(this.thisGUIText.GetScreenRect().height / 2) - yShift;
                     this.thisGUIText.pixelOffset = offset;
                 }
                 else
                 {
                     if (this.transform.position.y < 0.5f)
                     {
-                        num7 = (0.5f - this.transform.position.y) * (UnityEngine.Screen.height - num3);
+                        yShift = (0.5f - this.transform.position.y) * (UnityEngine.Screen.height - boxHeight);
                         Vector2 offset = this.thisGUIText.pixelOffset;
-                        offset.y = -(this.thisGUIText.GetScreenRect().height / 2) + num7;
+                        offset.y = -(this.thisGUIText.GetScreenRect().height / 2) + yShift;
                         this.thisGUIText.pixelOffset = offset;
                     }
                     else
@@ -211,7 +210,7 @@ public class AutoScaleGUIText : MonoBehaviour
                 // skipped.
                 if (this.thisGUIText.text.Length > 0)
                 {
-                    this.thisGUIText.fontSize = (int) (this.thisGUIText.fontSize * ((num4 + num5) / 2));
+                    this.thisGUIText.fontSize = (int) (this.thisGUIText.fontSize * ((widthFactor + heightFactor) / 2));
                 }
             }
             // Recorded so Update rescales only on the next size change.
@@ -222,62 +221,62 @@ public class AutoScaleGUIText : MonoBehaviour
         {
             Rect rectReference = this.thisGUIText.GetScreenRect();
             // Ratio of the new screen size to the last one seen, e.g. 1920/1280 = 1.5.
-            float num8 = UnityBuiltins.parseFloat(UnityEngine.Screen.width) / UnityBuiltins.parseFloat(this.currentScreenWidth);
-            float num9 = UnityBuiltins.parseFloat(UnityEngine.Screen.height) / UnityBuiltins.parseFloat(this.currentScreenHeight);
-            if (num8 != 0)
+            float widthRatio = UnityBuiltins.parseFloat(UnityEngine.Screen.width) / UnityBuiltins.parseFloat(this.currentScreenWidth);
+            float heightRatio = UnityBuiltins.parseFloat(UnityEngine.Screen.height) / UnityBuiltins.parseFloat(this.currentScreenHeight);
+            if (widthRatio != 0)
             {
-                rectReference.width = rectReference.width * num8;
+                rectReference.width = rectReference.width * widthRatio;
             }
-            if (num9 != 0)
+            if (heightRatio != 0)
             {
-                rectReference.height = rectReference.height * num9;
+                rectReference.height = rectReference.height * heightRatio;
             }
             // Each loop reads GetScreenRect after every scale change and stops once the rect
             // passes the target.
-            if (num8 > 1)
+            if (widthRatio > 1)
             {
                 while (this.thisGUIText.GetScreenRect().width < rectReference.width)
                 {
-                    if (num8 != 0)
+                    if (widthRatio != 0)
                     {
                         Vector3 scale = this.gameObject.transform.localScale;
-                        scale.x = scale.x * num8;
+                        scale.x = scale.x * widthRatio;
                         this.gameObject.transform.localScale = scale;
                     }
                 }
             }
-            if (num8 < 1)
+            if (widthRatio < 1)
             {
                 while (this.thisGUIText.GetScreenRect().width > rectReference.width)
                 {
-                    if (num8 != 0)
+                    if (widthRatio != 0)
                     {
                         Vector3 scale = this.gameObject.transform.localScale;
-                        scale.x = scale.x * num8;
+                        scale.x = scale.x * widthRatio;
                         this.gameObject.transform.localScale = scale;
                     }
                 }
             }
-            if (num9 > 1)
+            if (heightRatio > 1)
             {
                 while (this.thisGUIText.GetScreenRect().height < rectReference.height)
                 {
-                    if (num9 != 0)
+                    if (heightRatio != 0)
                     {
                         Vector3 scale = this.gameObject.transform.localScale;
-                        scale.y = scale.y * num9;
+                        scale.y = scale.y * heightRatio;
                         this.gameObject.transform.localScale = scale;
                     }
                 }
             }
-            if (num9 < 1)
+            if (heightRatio < 1)
             {
                 while (this.thisGUIText.GetScreenRect().height > rectReference.height)
                 {
-                    if (num9 != 0)
+                    if (heightRatio != 0)
                     {
                         Vector3 scale = this.gameObject.transform.localScale;
-                        scale.y = scale.y * num9;
+                        scale.y = scale.y * heightRatio;
                         this.gameObject.transform.localScale = scale;
                     }
                 }
