@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using UnityScript.Lang;
 /// <summary>
 /// Keeps a GUIText's scale, font size and pixel offset in step with the screen size, and optionally
 /// pins it to a screen corner, edge or center in viewport units.
@@ -58,19 +57,19 @@ public class AutoScaleGUIText : MonoBehaviour
             {
                 // These ratios must be taken after the default scale is applied, since
                 // GetScreenRect reflects the current transform scale.
-                this.percentageOfWidth = UnityBuiltins.parseFloat(this.thisGUIText.GetScreenRect().width) / UnityBuiltins.parseFloat(this.defaultScreenWidth);
-                this.percentageOfHeight = UnityBuiltins.parseFloat(this.thisGUIText.GetScreenRect().height) / UnityBuiltins.parseFloat(this.defaultScreenHeight);
+                this.percentageOfWidth = this.thisGUIText.GetScreenRect().width / this.defaultScreenWidth;
+                this.percentageOfHeight = this.thisGUIText.GetScreenRect().height / this.defaultScreenHeight;
             }
             // In the editor Update rescales once it sees the size differ, so only builds call
             // Scale here.
-            if (!UnityEngine.Application.isEditor)
+            if (!Application.isEditor)
             {
                 this.Scale();
             }
         }
         else
         {
-            UnityEngine.Debug.LogError("Please assign default scale values to " + this.gameObject.name + " (AutoScaleGUIText.js)");
+            Debug.LogError("Please assign default scale values to " + this.gameObject.name + " (AutoScaleGUIText.js)");
             this.missingValues = true;
         }
         // Runs even with missing values, so anchoring works without scaling.
@@ -78,7 +77,7 @@ public class AutoScaleGUIText : MonoBehaviour
     }
     public virtual void Update()
     {
-        if (this.currentScreenWidth != UnityEngine.Screen.width || this.currentScreenHeight != UnityEngine.Screen.height)
+        if (this.currentScreenWidth != Screen.width || this.currentScreenHeight != Screen.height)
         {
             if (!this.missingValues)
             {
@@ -96,39 +95,39 @@ public class AutoScaleGUIText : MonoBehaviour
         if (this.keepAspectRatio)
         {
             // Design aspect ratio, e.g. 1920/1080 = 1.778.
-            float aspectRatio = UnityBuiltins.parseFloat(this.defaultScreenWidth) / UnityBuiltins.parseFloat(this.defaultScreenHeight);
+            float aspectRatio = (float) this.defaultScreenWidth / this.defaultScreenHeight;
             int boxWidth;
             int boxHeight;
             if (this.defaultScreenWidth > this.defaultScreenHeight)
             {
                 // Candidate box: width from the screen height and height from the screen width;
                 // the checks below keep the pair that fits on screen.
-                boxWidth = (int) (UnityBuiltins.parseFloat(UnityEngine.Screen.height) * aspectRatio);
-                boxHeight = (int) (UnityBuiltins.parseFloat(UnityEngine.Screen.width) / aspectRatio);
+                boxWidth = (int) (Screen.height * aspectRatio);
+                boxHeight = (int) (Screen.width / aspectRatio);
             }
             else
             {
-                boxWidth = (int) (UnityBuiltins.parseFloat(UnityEngine.Screen.height) * aspectRatio);
-                boxHeight = (int) (UnityBuiltins.parseFloat(UnityEngine.Screen.width) / aspectRatio);
+                boxWidth = (int) (Screen.height * aspectRatio);
+                boxHeight = (int) (Screen.width / aspectRatio);
             }
             // Box too wide for the screen: use the full width and derive the height, e.g.
             // 1280x1024 with ratio 1.778 gives a 1280x720 box.
-            if (UnityEngine.Screen.width < boxWidth)
+            if (Screen.width < boxWidth)
             {
-                boxWidth = UnityEngine.Screen.width;
-                boxHeight = (int) (UnityBuiltins.parseFloat(UnityEngine.Screen.width) / aspectRatio);
+                boxWidth = Screen.width;
+                boxHeight = (int) (Screen.width / aspectRatio);
             }
             else
             {
-                if (UnityEngine.Screen.height < boxHeight)
+                if (Screen.height < boxHeight)
                 {
-                    boxHeight = UnityEngine.Screen.height;
-                    boxWidth = (int) (UnityBuiltins.parseFloat(UnityEngine.Screen.height) * aspectRatio);
+                    boxHeight = Screen.height;
+                    boxWidth = (int) (Screen.height * aspectRatio);
                 }
             }
             Rect rect = default(Rect);
-            rect.width = UnityBuiltins.parseFloat(boxWidth) * this.percentageOfWidth;
-            rect.height = UnityBuiltins.parseFloat(boxHeight) * this.percentageOfHeight;
+            rect.width = boxWidth * this.percentageOfWidth;
+            rect.height = boxHeight * this.percentageOfHeight;
             // Factor from the current rect to the target; it multiplies both the scale and the
             // font size, so a zero factor leaves the axis alone.
             float widthFactor = rect.width / this.thisGUIText.GetScreenRect().width;
@@ -157,7 +156,7 @@ public class AutoScaleGUIText : MonoBehaviour
                     // Moves the text toward the screen edge by its share of the unused width
                     // outside the fitted box, so a right-hand label stays next to the box's right
                     // edge.
-                    xShift = (this.transform.position.x - 0.5f) * (UnityEngine.Screen.width - boxWidth);
+                    xShift = (this.transform.position.x - 0.5f) * (Screen.width - boxWidth);
                     Vector2 offset = this.thisGUIText.pixelOffset;
                     // Minus half the rect width centers the text on its position before the edge
                     // shift is applied.
@@ -168,7 +167,7 @@ public class AutoScaleGUIText : MonoBehaviour
                 {
                     if (this.transform.position.x < 0.5f)
                     {
-                        xShift = (0.5f - this.transform.position.x) * (UnityEngine.Screen.width - boxWidth);
+                        xShift = (0.5f - this.transform.position.x) * (Screen.width - boxWidth);
                         Vector2 offset = this.thisGUIText.pixelOffset;
                         offset.x = -(this.thisGUIText.GetScreenRect().width / 2) + xShift;
                         this.thisGUIText.pixelOffset = offset;
@@ -182,7 +181,7 @@ public class AutoScaleGUIText : MonoBehaviour
                 }
                 if (this.transform.position.y > 0.5f)
                 {
-                    yShift = (this.transform.position.y - 0.5f) * (UnityEngine.Screen.height - boxHeight);
+                    yShift = (this.transform.position.y - 0.5f) * (Screen.height - boxHeight);
                     Vector2 offset = this.thisGUIText.pixelOffset;
                     offset.y = -(this.thisGUIText.GetScreenRect().height / 2) - yShift;
                     this.thisGUIText.pixelOffset = offset;
@@ -191,7 +190,7 @@ public class AutoScaleGUIText : MonoBehaviour
                 {
                     if (this.transform.position.y < 0.5f)
                     {
-                        yShift = (0.5f - this.transform.position.y) * (UnityEngine.Screen.height - boxHeight);
+                        yShift = (0.5f - this.transform.position.y) * (Screen.height - boxHeight);
                         Vector2 offset = this.thisGUIText.pixelOffset;
                         offset.y = -(this.thisGUIText.GetScreenRect().height / 2) + yShift;
                         this.thisGUIText.pixelOffset = offset;
@@ -214,15 +213,15 @@ public class AutoScaleGUIText : MonoBehaviour
                 }
             }
             // Recorded so Update rescales only on the next size change.
-            this.currentScreenWidth = UnityEngine.Screen.width;
-            this.currentScreenHeight = UnityEngine.Screen.height;
+            this.currentScreenWidth = Screen.width;
+            this.currentScreenHeight = Screen.height;
         }
         else
         {
             Rect rectReference = this.thisGUIText.GetScreenRect();
             // Ratio of the new screen size to the last one seen, e.g. 1920/1280 = 1.5.
-            float widthRatio = UnityBuiltins.parseFloat(UnityEngine.Screen.width) / UnityBuiltins.parseFloat(this.currentScreenWidth);
-            float heightRatio = UnityBuiltins.parseFloat(UnityEngine.Screen.height) / UnityBuiltins.parseFloat(this.currentScreenHeight);
+            float widthRatio = (float) Screen.width / this.currentScreenWidth;
+            float heightRatio = (float) Screen.height / this.currentScreenHeight;
             if (widthRatio != 0)
             {
                 rectReference.width = rectReference.width * widthRatio;
@@ -290,8 +289,8 @@ public class AutoScaleGUIText : MonoBehaviour
                 offset.y = -(currentScreenRect.height / 2);
                 this.thisGUIText.pixelOffset = offset;
             }
-            this.currentScreenWidth = UnityEngine.Screen.width;
-            this.currentScreenHeight = UnityEngine.Screen.height;
+            this.currentScreenWidth = Screen.width;
+            this.currentScreenHeight = Screen.height;
         }
     }
     /// <summary>

@@ -1,5 +1,4 @@
 using UnityEngine;
-using UnityScript.Lang;
 
 // Let Unity know that all the values can be changed within the editor
 [System.Serializable]
@@ -93,7 +92,7 @@ public class TextArea : MonoBehaviour{
 			//  the game should scale with any value inputted
 			if(keepAspectRatio) {	
 				// Float division keeps the fraction, so a 1920 by 1080 default gives about 1.78.
-				float aspectRatio = UnityBuiltins.parseFloat(defaultScreenWidth) / UnityBuiltins.parseFloat(defaultScreenHeight);	
+				float aspectRatio = (float)defaultScreenWidth / defaultScreenHeight;	
 				int newHeight = 0;
 				int newWidth = 0;
 				int oldHeight = 0;
@@ -105,42 +104,42 @@ public class TextArea : MonoBehaviour{
 					// In the wide case, newHeight is the width a screen of this height would need
 					// at the default ratio, and newWidth is the height this width would need. A
 					// 1280 by 720 window gives 1280 and 720.
-					newHeight = (int)(UnityBuiltins.parseFloat(Screen.height) * aspectRatio);
-					newWidth = (int)(UnityBuiltins.parseFloat(Screen.width) / aspectRatio);
+					newHeight = (int)(Screen.height * aspectRatio);
+					newWidth = (int)(Screen.width / aspectRatio);
 					
-					oldHeight = (int)(UnityBuiltins.parseFloat(currentScreenHeight) * aspectRatio);
-					oldWidth = (int)(UnityBuiltins.parseFloat(currentScreenWidth) / aspectRatio);
+					oldHeight = (int)(currentScreenHeight * aspectRatio);
+					oldWidth = (int)(currentScreenWidth / aspectRatio);
 					
 				} else {
 				
-					newHeight = (int)(UnityBuiltins.parseFloat(Screen.height) / aspectRatio);
-					newWidth = (int)(UnityBuiltins.parseFloat(Screen.width) * aspectRatio);
+					newHeight = (int)(Screen.height / aspectRatio);
+					newWidth = (int)(Screen.width * aspectRatio);
 					
-					oldHeight = (int)(UnityBuiltins.parseFloat(currentScreenHeight) / aspectRatio); 
-					oldWidth = (int)(UnityBuiltins.parseFloat(currentScreenWidth) * aspectRatio);
+					oldHeight = (int)(currentScreenHeight / aspectRatio); 
+					oldWidth = (int)(currentScreenWidth * aspectRatio);
 				}
 				
 				// Checks to see which dimension gets hidden instead of adjusted
 				if (Screen.width < newHeight) {
 					newHeight = Screen.width;
-					newWidth = (int)(UnityBuiltins.parseFloat(Screen.width) / aspectRatio);
+					newWidth = (int)(Screen.width / aspectRatio);
 				} else if (Screen.height < newWidth) {
 					newWidth = Screen.height;
-					newHeight = (int)(UnityBuiltins.parseFloat(Screen.height) * aspectRatio);
+					newHeight = (int)(Screen.height * aspectRatio);
 				}
 	
 				// Checks to see which dimension gets hidden instead of adjusted
 				if (currentScreenWidth < oldHeight) {
 					oldHeight = currentScreenWidth;
-					oldWidth = (int)(UnityBuiltins.parseFloat(currentScreenWidth) / aspectRatio);
+					oldWidth = (int)(currentScreenWidth / aspectRatio);
 				} else if (currentScreenHeight < oldWidth) {
 					oldWidth = currentScreenHeight;
-					oldHeight = (int)(UnityBuiltins.parseFloat(currentScreenHeight) * aspectRatio);
+					oldHeight = (int)(currentScreenHeight * aspectRatio);
 				}
 								
 				// Conditions to keep border buffer the same when screen is resized 
-				xBuffer *= (UnityBuiltins.parseFloat(newHeight) / UnityBuiltins.parseFloat(oldHeight));
-				yBuffer *= (UnityBuiltins.parseFloat(newWidth) / UnityBuiltins.parseFloat(oldWidth));
+				xBuffer *= ((float)newHeight / oldHeight);
+				yBuffer *= ((float)newWidth / oldWidth);
 	
 				// Set current screen width and height
 				currentScreenWidth = Screen.width;
@@ -149,8 +148,8 @@ public class TextArea : MonoBehaviour{
 			} else {
 				// Without a fixed ratio, each axis scales on its own. Going from 800 to 1600 wide
 				// doubles xBuffer.
-				xBuffer *= (UnityBuiltins.parseFloat(Screen.width) / UnityBuiltins.parseFloat(currentScreenWidth));
-				yBuffer *= (UnityBuiltins.parseFloat(Screen.height) / UnityBuiltins.parseFloat(currentScreenHeight));	
+				xBuffer *= ((float)Screen.width / currentScreenWidth);
+				yBuffer *= ((float)Screen.height / currentScreenHeight);	
 			
 				// Setting the current screen width and height
 				currentScreenWidth = Screen.width;
