@@ -93,53 +93,53 @@ public class TextArea : MonoBehaviour{
 			if(keepAspectRatio) {	
 				// Float division keeps the fraction, so a 1920 by 1080 default gives about 1.78.
 				float aspectRatio = (float)defaultScreenWidth / defaultScreenHeight;	
-				int newHeight = 0;
 				int newWidth = 0;
-				int oldHeight = 0;
+				int newHeight = 0;
 				int oldWidth = 0;
+				int oldHeight = 0;
 				
 				// Determines whether or not horizontal or vertical is the longer dimension
 				//	and arranges the new window dimensions accordingly
 				if(defaultScreenWidth > defaultScreenHeight) {
-					// In the wide case, newHeight is the width a screen of this height would need
-					// at the default ratio, and newWidth is the height this width would need. A
+					// In the wide case, newWidth is the width a screen of this height would need
+					// at the default ratio, and newHeight is the height this width would need. A
 					// 1280 by 720 window gives 1280 and 720.
-					newHeight = (int)(Screen.height * aspectRatio);
-					newWidth = (int)(Screen.width / aspectRatio);
+					newWidth = (int)(Screen.height * aspectRatio);
+					newHeight = (int)(Screen.width / aspectRatio);
 					
-					oldHeight = (int)(currentScreenHeight * aspectRatio);
-					oldWidth = (int)(currentScreenWidth / aspectRatio);
+					oldWidth = (int)(currentScreenHeight * aspectRatio);
+					oldHeight = (int)(currentScreenWidth / aspectRatio);
 					
 				} else {
 				
-					newHeight = (int)(Screen.height / aspectRatio);
-					newWidth = (int)(Screen.width * aspectRatio);
+					newWidth = (int)(Screen.height / aspectRatio);
+					newHeight = (int)(Screen.width * aspectRatio);
 					
-					oldHeight = (int)(currentScreenHeight / aspectRatio); 
-					oldWidth = (int)(currentScreenWidth * aspectRatio);
+					oldWidth = (int)(currentScreenHeight / aspectRatio); 
+					oldHeight = (int)(currentScreenWidth * aspectRatio);
 				}
 				
 				// Checks to see which dimension gets hidden instead of adjusted
-				if (Screen.width < newHeight) {
-					newHeight = Screen.width;
-					newWidth = (int)(Screen.width / aspectRatio);
-				} else if (Screen.height < newWidth) {
-					newWidth = Screen.height;
-					newHeight = (int)(Screen.height * aspectRatio);
+				if (Screen.width < newWidth) {
+					newWidth = Screen.width;
+					newHeight = (int)(Screen.width / aspectRatio);
+				} else if (Screen.height < newHeight) {
+					newHeight = Screen.height;
+					newWidth = (int)(Screen.height * aspectRatio);
 				}
 	
 				// Checks to see which dimension gets hidden instead of adjusted
-				if (currentScreenWidth < oldHeight) {
-					oldHeight = currentScreenWidth;
-					oldWidth = (int)(currentScreenWidth / aspectRatio);
-				} else if (currentScreenHeight < oldWidth) {
-					oldWidth = currentScreenHeight;
-					oldHeight = (int)(currentScreenHeight * aspectRatio);
+				if (currentScreenWidth < oldWidth) {
+					oldWidth = currentScreenWidth;
+					oldHeight = (int)(currentScreenWidth / aspectRatio);
+				} else if (currentScreenHeight < oldHeight) {
+					oldHeight = currentScreenHeight;
+					oldWidth = (int)(currentScreenHeight * aspectRatio);
 				}
 								
 				// Conditions to keep border buffer the same when screen is resized 
-				xBuffer *= ((float)newHeight / oldHeight);
-				yBuffer *= ((float)newWidth / oldWidth);
+				xBuffer *= ((float)newWidth / oldWidth);
+				yBuffer *= ((float)newHeight / oldHeight);
 	
 				// Set current screen width and height
 				currentScreenWidth = Screen.width;
