@@ -190,7 +190,7 @@ public class TextArea : MonoBehaviour{
 			// Add the next character if there is still room in the text area
 			foreach (char letter in Input.inputString) {
 				// Backspace code
-				if(letter == "\b"[0]) {
+				if(letter == '\b') {
 					if(text.text.Length != 0) {
 						text.text = text.text.Substring(0, text.text.Length - 1);
 						tooMuchText = false;
@@ -199,7 +199,7 @@ public class TextArea : MonoBehaviour{
 				}    
 				// Enter never adds a newline to the text; it only logs the text and ends this
 				// frame's input.
-				if(letter == "\n"[0] || letter == "\r"[0]) {
+				if(letter == '\n' || letter == '\r') {
 						print("User entered text: " + text.text);
 					break;
 				}

@@ -95,7 +95,7 @@ public class TextBox : MonoBehaviour {
 			
 			// Add the next character if there is still room in the text area
 			foreach (char letter in Input.inputString) {
-				if(letter == "\b"[0]) {
+				if(letter == '\b') {
 					if(text.text.Length != 0) {
 						// Backspace shortens both strings. If hidden characters remain, the one
 						// just before the visible part is brought back. With full text "abcdef"
@@ -111,7 +111,7 @@ public class TextBox : MonoBehaviour {
 					}
 					// A backspace or enter ends the input for this frame.
 					break;
-				} else if(letter == "\n"[0] || letter == "\r"[0]) {
+				} else if(letter == '\n' || letter == '\r') {
 						print("User entered text: " + fullText);
 					break;
 				}  
@@ -146,7 +146,7 @@ public class TextBox : MonoBehaviour {
 		text.text = string.Empty;
 		visibleText = fullText = string.Empty;
 		foreach (char letter in Text) {
-			if(letter == "\b"[0]) {
+			if(letter == '\b') {
 				if(text.text.Length != 0) {
 					visibleText = visibleText.Substring(0, visibleText.Length - 1);
 						
@@ -159,7 +159,7 @@ public class TextBox : MonoBehaviour {
 				}
 				// A backspace stops the rest of the passed string from being entered.
 				break;
-			} else if(letter == "\n"[0] || letter == "\r"[0]) {
+			} else if(letter == '\n' || letter == '\r') {
 				print("User entered text: " + fullText);
 				break;
 			}
