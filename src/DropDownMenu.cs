@@ -26,7 +26,7 @@ public class DropDownMenu : MonoBehaviour
         optionPosition.y = yPos;
         this.selectedOption.gameObject.transform.position = optionPosition;
         this.selectedOption.Select(true);
-        if ((AutoScaleGUIText) this.selectedOption.gameObject.GetComponent(typeof(AutoScaleGUIText)))
+        if (this.selectedOption.gameObject.GetComponent(typeof(AutoScaleGUIText)))
         {
             ((AutoScaleGUIText) this.selectedOption.gameObject.GetComponent(typeof(AutoScaleGUIText))).Scale();
         }

@@ -76,7 +76,6 @@ public class Slider : MonoBehaviour {
 		mousePos = Input.mousePosition;
 		
 		var screenRect = sliderBar.GetScreenRect();
-		Vector3 newPosInViewSpace = Camera.main.ViewportToScreenPoint(sliderButton.transform.position);
 		
 		var val = 0.0f;
 		var range = 0.0f;

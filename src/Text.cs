@@ -16,7 +16,7 @@ public class Text : MonoBehaviour {
 	private const float ResY = 800f;
 
 	void Update () {
-		aspect = (float)Screen.width/(float)Screen.height;
+		aspect = (float)Screen.width/Screen.height;
 		
 		// Recomputes only when the resolution changes, so the font size is not rebuilt every
 		// frame.

@@ -14,8 +14,7 @@ public class showHighScore : MonoBehaviour {
 	#region Methods
 	// Use this for initialization
 	void Start () {
-		int x = 2;
-		ShowHighScore(x);
+		ShowHighScore(gameMode);
 	}
 	
 	// Update is called once per frame

@@ -30,7 +30,6 @@ namespace UnityEngine {
 	public sealed class Camera {
 		public static Camera main { get; } = new Camera();
 		public Vector3 ScreenToViewportPoint(Vector3 p) => new Vector3(p.x / Screen.width, p.y / Screen.height, p.z);
-		public Vector3 ViewportToScreenPoint(Vector3 p) => new Vector3(p.x * Screen.width, p.y * Screen.height, p.z);
 	}
 
 	// Reads what the host fed into Engine for this frame.
