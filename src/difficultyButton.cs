@@ -114,7 +114,6 @@ public class difficultyButton : MonoBehaviour {
 			iTween.ScaleTo (whichButton,iTween.Hash("x", -0.02, "y", -0.02, "time", 0.02));
 			iTween.MoveTo (text1,iTween.Hash("y", 0.880, "time", 0.02));
 			iTween.MoveTo (text2,iTween.Hash("y", 0.8793, "time", 0.02));
-			iTween.MoveTo (text2,iTween.Hash("y", 0.8793, "time", 0.02));
             if(difficulty == 1)
             {
 			    iTween.MoveTo (whichButton,iTween.Hash("x", 0.30474, "time", 0.02));
@@ -128,7 +127,6 @@ public class difficultyButton : MonoBehaviour {
             {
 				iTween.MoveTo (whichButton,iTween.Hash("x", 0.894, "time", 0.02));
             }
-			iTween.ScaleTo (text2,iTween.Hash("x", 0.25f, "y", 0.15f, "time", 0.02));
 			
 			yield return new WaitForSeconds (0.1f);
 			isAnim = false;

@@ -96,8 +96,6 @@ public class themeSetButton : MonoBehaviour {
 				iTween.ScaleTo(text2, iTween.Hash("x",0.25f,"y",0.15f,"time", 0.02));
 			}
 		
-			isPressed = true;
-			
 			// Waits after the press animation before the coroutine ends.
 			yield return new WaitForSeconds (0.2f);
 			
@@ -106,7 +104,6 @@ public class themeSetButton : MonoBehaviour {
 		
 		if(down == false){
 		
-			isPressed = false;
 			isPressed = false;
 		
 			//animate Button

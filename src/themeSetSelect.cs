@@ -108,7 +108,6 @@ public class themeSetSelect : MonoBehaviour {
 			//animate Button
 			iTween.ScaleTo(gameObject, iTween.Hash("x",-0.01,"y",-0.01,"time", 0.02));
 		
-			isPressed = true;
 			yield return new WaitForSeconds (0.2f);
 		}
 		
