@@ -34,8 +34,8 @@ public class TextArea : MonoBehaviour{
 	public void Awake() {
 		// Auto-Scaling checks
 		if(textArea.GetComponent(typeof(AutoScaleGUIText)) != null) {
-			// Awake copies the AutoScale settings so buffers set for the default resolution can be
-			// rescaled later.
+			// Awake copies the AutoScaleGUIText settings so buffers set for the default resolution
+			// can be rescaled later.
 			defaultScreenWidth = ((AutoScaleGUIText)textArea.GetComponent(typeof(AutoScaleGUIText))).defaultScreenWidth;
 			defaultScreenHeight = ((AutoScaleGUIText)textArea.GetComponent(typeof(AutoScaleGUIText))).defaultScreenHeight;
 			keepAspectRatio = ((AutoScaleGUIText)textArea.GetComponent(typeof(AutoScaleGUIText))).keepAspectRatio;
@@ -88,7 +88,7 @@ public class TextArea : MonoBehaviour{
 		if(usesAutoScale && (currentScreenWidth != Screen.width || currentScreenHeight != Screen.height)) {
 				
 			// If keeping aspect ratio, adjustments for aspect ratio are made 
-			// 	based on aspect ratio given in AutoScale.cs (defaultScreenWidth & defaultScreenHeight),
+			// 	based on aspect ratio given in AutoScaleGUIText (defaultScreenWidth & defaultScreenHeight),
 			//  the game should scale with any value inputted
 			if(keepAspectRatio) {	
 				// Float division keeps the fraction, so a 1920 by 1080 default gives about 1.78.
