@@ -28,7 +28,7 @@ public class Slider : MonoBehaviour {
 
 	//For setting the original position of the button
 	public virtual IEnumerator Start(){
-		yield return typeof(WaitForEndOfFrame);
+		yield return null;
 		// The start position fixes the cross-axis coordinate during drags.
 		originalX = sliderButton.transform.position.x;
 		originalY = sliderButton.transform.position.y;
